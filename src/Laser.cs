@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Laser : MonoBehaviour
+{
+    public string Scene;
+    public Transform Player;
+    public Transform Emitter;
+    public float Disrance;
+    
+    public virtual void Update() {
+        var distance = 0f;
+        // Checked every frame; the player closer than Disrance to Emitter loads Scene.
+        distance = Vector3.Distance(Emitter.position,Player.position);
+        if(distance < Disrance) {
+            Application.LoadLevel(Scene);
+        }
+    }
+}
