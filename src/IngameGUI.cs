@@ -18,7 +18,7 @@ public class IngameGUI : MonoBehaviour
     public GUITexture RightTouchPad;
     public GUITexture LeftTouchPad;
     public Vector4 TippButton;
-    public b GiveTipp;
+    public TutorialHints GiveTipp;
     public Vector4 ActionButton;
     public Texture ActionButtonTex;
     public Action DoAction;
@@ -45,7 +45,7 @@ public class IngameGUI : MonoBehaviour
     public GameObject Plato2;
     public bool SetFinerprint;
     public GUIText HackProcessView;
-    public float Timer = 3;
+    public float Timer = 0;
     public int Hacked;
     public int HackingState;
     public Vector4 FingerprintSensorButton;
@@ -398,7 +398,7 @@ public class IngameGUI : MonoBehaviour
 	    if (Hacked == 1)
 	    {
 	        // The sequence moves from state 0 to 3, one step each time Timer passes 3 seconds.
-	        // With Timer starting at 3, the first step waits a full 3 seconds after the hack
+	        // With Timer starting at 0, the first step waits a full 3 seconds after the hack
 	        // starts. At state 3 the timer stops, and the fingerprint pad in OnGUI takes over.
 	        if (HackingState < 3)
 	        {
@@ -491,6 +491,12 @@ public class IngameGUI : MonoBehaviour
             // click event, so Hit runs once per tap.
             DoAction.Hit ();
 			
+		}
+
+        // TIPP
+		if(GUI.Button(new Rect(TippButton.x,TippButton.y, TippButton.z, TippButton.w), "?"))
+		{
+            GiveTipp.Tipp ();
 		}
         
         // SWITCH USED
@@ -627,8 +633,8 @@ public class IngameGUI : MonoBehaviour
 	        if (GUI.Button(new Rect(RestartButton.x, RestartButton.y, RestartButton.z, RestartButton.w), "Restart"))
 	        {
 	            // Reloading the current scene restarts the level. Field values such as Hacked and
-	            // SchalterUsed reset with the scene, but static GlobalVariables are not reset by
-	            // the reload.
+	            // SchalterUsed reset with the scene, and TutorialHints.Start sets the static
+	            // GlobalVariables.GameStat back to step 0.
 	            Application.LoadLevel(Application.loadedLevelName);
 	        }
 	    }

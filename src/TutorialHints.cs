@@ -16,8 +16,10 @@ public class TutorialHints : MonoBehaviour
 
     public virtual void Start() {
         // Reset again in Start because an Inspector-serialised value would replace the
-        // constructor's -1; -1 makes the GameStat 0 hint fire on the first frame.
+        // constructor's -1; -1 makes the GameStat 0 hint fire on the first frame. GameStat is
+        // static, so each level, and each restart, begins again from step 0.
         StateBefore = -1;
+        GlobalVariables.GameStat = 0;
     }
 
     /// <summary>
@@ -148,6 +150,10 @@ public class TutorialHints : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Shows the current step's hint again: Update posts it once more on the next frame.
+    /// </summary>
     public virtual void Tipp() {
+        StateBefore = -1;
     }
 }
