@@ -11,7 +11,7 @@ using UnityEngine;
 public static class Host
 {
     // 64 frames a second: a binary fraction, so that game time adds up without rounding.
-    public const float FrameTime = 1f / 64;
+    const float FrameTime = 1f / 64;
 
     public static void Main(string[] args) {
         Start(args.Length == 2 ? int.Parse(args[0]) : 1280, args.Length == 2 ? int.Parse(args[1]) : 720);
