@@ -25,9 +25,9 @@ public static class Scenes
             levels.Skin1 = new GUISkin();
             levels.Skin2 = new GUISkin();
             levels.Grids = new[] { "Level 1", "Level 2", "Level 3", "Level 4", "Level 5" };
-            var title = Text("Title");
-            title.gameObject.AddComponent<TextTranslater>().English = "Choose a level";
-            title.gameObject.GetComponent<TextTranslater>().German = "Wähle ein Level";
+            var title = Text("Title").gameObject.AddComponent<TextTranslater>();
+            title.English = "Choose a level";
+            title.German = "Wähle ein Level";
         }
         if (scene == "Optionen") {
             var options = new GameObject("Optionen").AddComponent<Optionen>();
