@@ -57,9 +57,8 @@ public class IngameGUI : MonoBehaviour
 	{
         Rect inset;
         Vector3 position;
-	    // Two layouts are used: large (height above 610 and width above 1100) and small (height
-	    // below 610 and width below 1100). Any other screen, such as 1280x600 or exactly 610 high,
-	    // matches neither branch and keeps the inspector values.
+	    // Two layouts are used: large (height above 610 and width above 1100) and small (every
+	    // other screen, such as 1280x600 or exactly 610 high).
 	    if (Screen.height > 610 && (Screen.width > 1100))
 	    {
 	        Skin1.button.fontSize = 40;
@@ -227,7 +226,7 @@ public class IngameGUI : MonoBehaviour
             Slot3.pixelInset = inset;
 	    }
         // Font Size
-	    if (Screen.height < 610 && (Screen.width < 1100))
+	    else
 	    {
 	        Skin1.button.fontSize = 28;
 	        Skin1FontSize = Skin1.button.fontSize;

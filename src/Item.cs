@@ -11,13 +11,13 @@ public class Item : MonoBehaviour
     public int Level;
     
     /// <summary>
-    /// Collects within Distance of the player; deactivating stops Update, so collection happens
-    /// once.
+    /// Collects within Distance of the player while an inventory slot is free; deactivating stops
+    /// Update, so collection happens once.
     /// </summary>
     public virtual void Update() {
         var distance = 0f;
         distance = Vector3.Distance(this.transform.position,Player.position);
-        if(distance < Distance) {
+        if(distance < Distance && Array.IndexOf(Inv.Slots, -1) >= 0) {
             if(Level == 1) {
                 // Level 1 hint step 2.
                 GlobalVariables.GameStat = 2;

@@ -18,8 +18,8 @@ public class Levels : MonoBehaviour
     public Vector4 Back;
     
     /// <summary>
-    /// Picks one of two fixed layouts; screens matching neither condition, including height exactly
-    /// 610, keep Inspector values.
+    /// Picks one of two fixed layouts; every screen not both wider than 1100 and higher than
+    /// 610, including height exactly 610, gets the small one.
     /// </summary>
     public virtual void Start() {
         if(Screen.height > 610 && Screen.width > 1100) {
@@ -45,7 +45,7 @@ public class Levels : MonoBehaviour
             Back.z = 150;
             Back.w = 75;
         }
-        if(Screen.height < 610 && Screen.width < 1100) {
+        else {
             Skin1.button.fontSize = 35;
             Grid.x = 10;
             Grid.y = 2;

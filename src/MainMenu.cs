@@ -33,8 +33,8 @@ public class MainMenu : MonoBehaviour
             Optionen.z = 80;
             Optionen.w = 80;
         }
-        // Screens matching neither condition keep the Inspector positions.
-        if(Screen.height < 610 && Screen.width < 1100) {
+        // Every other screen gets the small layout.
+        else {
             Levels.x = (Screen.width / 2) - 175;
             Levels.y = (Screen.height / 2) - 150;
             Levels.z = 350;

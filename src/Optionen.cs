@@ -51,8 +51,8 @@ public class Optionen : MonoBehaviour
         Skin3.button.normal.background = Normal;
         Skin5.button.normal.background = Normal;
         Skin6.button.normal.background = Normal;
-        // Two fixed layouts; each Vector4 is Rect x, y, width, height, and screens matching
-        // neither keep Inspector values.
+        // Two fixed layouts; each Vector4 is Rect x, y, width, height, and every screen not both
+        // wider than 1100 and higher than 610 gets the small one.
         if(Screen.height > 610 && Screen.width > 1100) {
             LanguageFontSize = 35;
             QualityFontSize = 35;
@@ -81,7 +81,7 @@ public class Optionen : MonoBehaviour
             Fantastic.z = 150;
             Fantastic.w = 70;
         }
-        if(Screen.height < 610 && Screen.width < 1100) {
+        else {
             LanguageFontSize = 25;
             QualityFontSize = 25;
             Deutsch.x = (Screen.width / 2) - 120;

@@ -198,6 +198,15 @@ public class JobTests
         Assert.Contains("texture Slot1 19,171 90x90 USBStick", Host.Run("move Player 21 0 0"));
         Assert.False(Engine.Objects.First(o => o.name == "USBStick").active);
         Assert.Equal(2, GlobalVariables.GameStat);
+        Open("Level1");
+        var inventory = Find<Inventory>();
+        inventory.Slots = new[] { 1, 1, 1 };
+        Host.Run("move Player 21 0 0");
+        Assert.True(Engine.Objects.First(o => o.name == "USBStick").active);
+        Assert.Equal(0, GlobalVariables.GameStat);
+        inventory.DeleteItem(1);
+        Host.Run("wait 0");
+        Assert.Equal(new[] { 0, 1, 1 }, inventory.Slots);
     }
 
     [Fact]
@@ -285,9 +294,12 @@ public class JobTests
     }
 
     [Fact]
-    public void ScreenExactlySixHundredTenHighKeepsTheSceneLayout() {
+    public void ScreenNotLargeInBothWaysGetsTheSmallLayout() {
         Host.Start(1280, 610);
-        Assert.Contains("button 0,0 0x0 \"Levels\"", Open("MainMenu"));
-        Assert.Contains("button 0,0 0x0 \"ActionButton\"", Open("Level1"));
+        Assert.Contains("button 465,155 350x80 \"Levels\"", Open("MainMenu"));
+        Assert.Contains("button 350,147 100x155 \"Level 1\"", Open("Levels"));
+        Assert.Contains("button 520,175 150x45 \"Deutsch\"", Open("Optionen"));
+        Assert.Contains("button 865,325 70x70 \"ActionButton\"", Open("Level1"));
+        Assert.Equal(28, Find<IngameGUI>().Skin1.button.fontSize);
     }
 }
