@@ -476,8 +476,6 @@ public class IngameGUI : MonoBehaviour
 
 	public virtual void OnGUI ()
 	{
-		// This is a constant for comparing bools with true.
-		bool v=true;
         
 
 
@@ -501,7 +499,7 @@ public class IngameGUI : MonoBehaviour
         // SWITCH USED
 
 		
-		if(SchalterActive == v)
+		if(SchalterActive)
         {
 		if( GUI.Button(new Rect(SchalterButton.x,SchalterButton.y, SchalterButton.z, SchalterButton.w),SchalterTex))
 		
@@ -608,7 +606,7 @@ public class IngameGUI : MonoBehaviour
 	            DropDownButtonText = "v";
 	        }
 	        else
-	        if (DropDown == v)
+	        if (DropDown)
 	        {
 	            DropDown = false;
 
@@ -621,7 +619,7 @@ public class IngameGUI : MonoBehaviour
         offset = Skin1.button.contentOffset;
         offset.y = 2.5f;
         Skin1.button.contentOffset = offset;
-	    if (DropDown == v)
+	    if (DropDown)
 	    {
 	        GUI.skin = Skin2;
 	        if (GUI.Button(new Rect(BackButton.x, BackButton.y, BackButton.z, BackButton.w), "Back"))

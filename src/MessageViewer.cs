@@ -13,9 +13,8 @@ public class MessageViewer : MonoBehaviour
     }
 
     public virtual void Update() {
-        var active = true;
         // Hides the message once 6 seconds of frame time have passed since it appeared.
-        if(startTimer == active) {
+        if(startTimer) {
             if(Timer >= 6) {
                 this.Reset();
                 startTimer = false;
@@ -23,7 +22,7 @@ public class MessageViewer : MonoBehaviour
             Timer = Timer + Time.deltaTime;
         }
         // Consumes the flag so each message is shown once; a new one restarts the 6-second timer.
-        if(GlobalVariables.NewMessage == active) {
+        if(GlobalVariables.NewMessage) {
             GlobalVariables.NewMessage = false;
             this.gameObject.guiText.text = GlobalVariables.Message;
             MessegeBackground.enabled = true;
