@@ -15,8 +15,7 @@ public class Item : MonoBehaviour
     /// Update, so collection happens once.
     /// </summary>
     public virtual void Update() {
-        var distance = 0f;
-        distance = Vector3.Distance(this.transform.position,Player.position);
+        var distance = Vector3.Distance(this.transform.position,Player.position);
         if(distance < Distance && Array.IndexOf(Inv.Slots, -1) >= 0) {
             if(Level == 1) {
                 // Level 1 hint step 2.

@@ -10,9 +10,8 @@ public class Laser : MonoBehaviour
     public float Disrance;
     
     public virtual void Update() {
-        var distance = 0f;
         // Checked every frame; the player closer than Disrance to Emitter loads Scene.
-        distance = Vector3.Distance(Emitter.position,Player.position);
+        var distance = Vector3.Distance(Emitter.position,Player.position);
         if(distance < Disrance) {
             Application.LoadLevel(Scene);
         }

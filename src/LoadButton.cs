@@ -10,8 +10,7 @@ public class LoadButton : MonoBehaviour
         // Every touch is checked, so a tap starting on this GUITexture loads Scene even during
         // multi-touch.
         if(Input.touchCount > 0) {
-            var i = 0;
-            for(i = 0; i < Input.touchCount; i++) {
+            for(var i = 0; i < Input.touchCount; i++) {
                 var touch = Input.GetTouch(i);
                 if(touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position)) {
                     Application.LoadLevel(Scene);
