@@ -11,12 +11,12 @@ public class MainMenu : MonoBehaviour
     public Vector4 Optionen;
     
     /// <summary>
-    /// Restores saved settings before layout: language defaults to 0 (English), quality to level 5
-    /// when nothing is stored.
+    /// Restores saved settings before layout: language defaults to 0 (English), quality to
+    /// Fantastic when nothing is stored.
     /// </summary>
     public virtual void Start() {
         GlobalVariables.Language = PlayerPrefs.GetInt("Language",0);
-        QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("Quality",5));
+        QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("Quality",(int)QualityLevel.Fantastic));
         if(Screen.height > 610 && Screen.width > 1100) {
             // Vector4 fields are Rect x, y, width, height; on 1280x720 Levels.x = 640 - 275 = 365,
             // centring the 550-wide button.

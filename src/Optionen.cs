@@ -130,8 +130,7 @@ public class Optionen : MonoBehaviour
             LanguageText.text = "Sprache:";
             Quality.text = "Qualitäts Level:";
         }
-        // QualityLevel Simple, Good and Fantastic are indices 2, 3 and 5, the same values the
-        // buttons below set; change them together.
+        // Simple, Good and Fantastic are the levels the buttons below set; change them together.
         if(QualitySettings.currentLevel == QualityLevel.Simple) {
             Skin3.button.normal.background = Active;
             Skin5.button.normal.background = Normal;
@@ -183,24 +182,24 @@ public class Optionen : MonoBehaviour
             Skin6.button.normal.background = Normal;
             // true also applies expensive changes such as anti-aliasing; the index is saved so
             // MainMenu restores it.
-            QualitySettings.SetQualityLevel(2,true);
-            PlayerPrefs.SetInt("Quality",2);
+            QualitySettings.SetQualityLevel((int)QualityLevel.Simple,true);
+            PlayerPrefs.SetInt("Quality",(int)QualityLevel.Simple);
         }
         GUI.skin = Skin5;
         if(GUI.Button(new Rect(Middle.x,Middle.y,Middle.z,Middle.w),MiddleText)) {
             Skin3.button.normal.background = Normal;
             Skin5.button.normal.background = Active;
             Skin6.button.normal.background = Normal;
-            QualitySettings.SetQualityLevel(3,true);
-            PlayerPrefs.SetInt("Quality",3);
+            QualitySettings.SetQualityLevel((int)QualityLevel.Good,true);
+            PlayerPrefs.SetInt("Quality",(int)QualityLevel.Good);
         }
         GUI.skin = Skin6;
         if(GUI.Button(new Rect(Fantastic.x,Fantastic.y,Fantastic.z,Fantastic.w),FantasticText)) {
             Skin3.button.normal.background = Normal;
             Skin5.button.normal.background = Normal;
             Skin6.button.normal.background = Active;
-            QualitySettings.SetQualityLevel(5,true);
-            PlayerPrefs.SetInt("Quality",5);
+            QualitySettings.SetQualityLevel((int)QualityLevel.Fantastic,true);
+            PlayerPrefs.SetInt("Quality",(int)QualityLevel.Fantastic);
         }
     }
 }
